@@ -1,0 +1,7 @@
+namespace Nortevo
+{
+    public partial class DataAcademy
+    {
+        protected global::System.Web.UI.WebControls.TextBox txtBuscar;
+    }
+}
