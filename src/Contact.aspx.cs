@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Net.Http;
 using Nortevo.Acceso_a_Datos;
 using System.Data.Entity;
+using System.Threading.Tasks;
 
 namespace Nortevo
 {
@@ -16,10 +17,8 @@ namespace Nortevo
 
         protected void Page_Load(object sender, EventArgs e)
         {
-         
-            // The call is not awaited, so the load continues as soon as the request is started,
-            // and apiCepal may still be null while the page renders.
-            getApiCepal();
+            // Run on the thread pool and waited for, so the page renders after the call has ended.
+            Task.Run(() => getApiCepal()).Wait();
         }
 
         public IQueryable<Banner> BannerObservatorio()
@@ -37,9 +36,9 @@ namespace Nortevo
         /// Leaves apiCepal as the "children" list under "body" of the thematic tree, or null when
         /// the request fails. Failures are written into the response, not thrown.
         /// </summary>
-        public async void getApiCepal()
+        public async Task getApiCepal()
         {
-            string apiUrl = "https://api-cepalstat.cepal.org/cepalstat/api/v1/thematic-tree?lang=es";
+            string apiUrl = System.Web.Configuration.WebConfigurationManager.AppSettings["CepalstatApi"] ?? "https://api-cepalstat.cepal.org/cepalstat/api/v1/thematic-tree?lang=es";
 
             HttpClient client = new HttpClient();
             dynamic currentLevel = null;

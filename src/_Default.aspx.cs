@@ -114,7 +114,7 @@ namespace Nortevo
                 mensaje.IsBodyHtml = true;
 
                 // Configuro el SMTP
-                SmtpClient alias2 = new SmtpClient("smtp.gmail.com");
+                SmtpClient alias2 = new SmtpClient(System.Web.Configuration.WebConfigurationManager.AppSettings["SmtpHost"] ?? "smtp.gmail.com");
                 // Port 587 with EnableSsl upgrades the connection through STARTTLS.
                 alias2.Port = 587;
                 // UseDefaultCredentials is set to false before Credentials are assigned, so the

@@ -7,6 +7,9 @@ const { SMTPServer } = require('smtp-server');
 const server = new SMTPServer({
     key: fs.readFileSync(process.env.TLS_KEY),
     cert: fs.readFileSync(process.env.TLS_CERT),
+    // Debian's Mono is built without BoringSSL: its own TLS stack speaks only TLS 1.0/1.1.
+    minVersion: 'TLSv1',
+    ciphers: 'DEFAULT@SECLEVEL=0',
     onAuth(auth, session, callback) {
         if (auth.username === process.env.SMTP_USER && auth.password === process.env.SMTP_PASSWORD) return callback(null, { user: auth.username });
         callback(new Error('Invalid username or password'));

@@ -23,7 +23,10 @@ public static class Site
         foreach (Match m in Regex.Matches(page, @"<input[^>]*type=""(?:hidden|text)""[^>]*>"))
             form[Attribute(m.Value, "name")] = WebUtility.HtmlDecode(Attribute(m.Value, "value") ?? "");
         foreach (Match m in Regex.Matches(page, @"<select[^>]*name=""([^""]+)""[^>]*>(.*?)</select>", RegexOptions.Singleline))
-            form[m.Groups[1].Value] = Regex.Match(m.Groups[2].Value, @"selected=""selected""[^>]*value=""([^""]*)""|value=""([^""]*)""[^>]*selected=""selected""") is { Success: true } s ? s.Groups[1].Value + s.Groups[2].Value : Regex.Match(m.Groups[2].Value, @"value=""([^""]*)""").Groups[1].Value;
+        {
+            var selected = Regex.Match(m.Groups[2].Value, @"<option selected=""selected"" value=""([^""]*)""");
+            form[m.Groups[1].Value] = (selected.Success ? selected : Regex.Match(m.Groups[2].Value, @"value=""([^""]*)""")).Groups[1].Value;
+        }
         foreach (Match m in Regex.Matches(page, @"<textarea[^>]*name=""([^""]+)""[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
             form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
         foreach (var (name, value) in fields) form[name] = value;

@@ -1,0 +1,37 @@
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Nortevo.Tests;
+
+public class ReportesTests
+{
+    [Theory]
+    [InlineData("textoBusqueda=PBI", "Informe PBI", "Salud")]
+    [InlineData("mesBusqueda=7", "Bolet", "Econom")]
+    [InlineData("anioBusqueda=2024", "Informe PBI", "Salud")]
+    public async Task EachFilterShowsOnlyTheMatchingReportsAndTheirCategories(string query, string shown, string hidden)
+    {
+        var html = await Site.Get("/Reportes.aspx?" + query);
+        Assert.Contains("<h3>" + shown, html);
+        Assert.DoesNotContain("<h2>" + hidden, html);
+    }
+
+    [Fact]
+    public async Task ReportsAreDrawnInTheirColourOrTheDefault()
+    {
+        var html = await Site.Get("/Reportes.aspx");
+        Assert.Contains("border-color: #ff0000\"><h3>Informe PBI</h3>", html);
+        Assert.Contains("border-color: #181848\"><h3>Bolet", html);
+        Assert.Contains("<p>15 de marzo de 2024</p>", html);
+    }
+
+    [Fact]
+    public async Task TheDownloadPageMethodRaisesTheCountByOne()
+    {
+        static async Task<int> Count() => int.Parse(Regex.Match(await Site.Get("/Reportes.aspx"), "Bolet.*?class=\"descargas\">(\\d+)<", RegexOptions.Singleline).Groups[1].Value);
+        int before = await Count();
+        var response = await Site.Http.PostAsync("/Reportes.aspx/ActualizarReporte", new StringContent("{\"idReporte\": 2}", Encoding.UTF8, "application/json"));
+        response.EnsureSuccessStatusCode();
+        Assert.Equal(before + 1, await Count());
+    }
+}
