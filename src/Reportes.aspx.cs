@@ -80,30 +80,33 @@ namespace Nortevo
         public IQueryable<CategoriaReporte> GetCategorias()
         {
             var resultado = db.CategoriaReporte.AsQueryable();
+            var reportes = db.Reporte.AsQueryable();
 
             if (!string.IsNullOrEmpty(textoBusqueda))
             {
                 // A category is kept only if at least one of its reports matches, so the category
                 // list and GetReportes apply the same text, month and year rules.
-                resultado = resultado.Where(c => db.Reporte.Any(report => report.id_categoria == c.id_categoria &&
-                                                                          (report.titulo_reporte.Contains(textoBusqueda) ||
-                                                                           report.descripcion_reporte.Contains(textoBusqueda))));
+                reportes = reportes.Where(report => report.titulo_reporte.Contains(textoBusqueda) ||
+                                                    report.descripcion_reporte.Contains(textoBusqueda));
             }
 
             if (mesBusqueda != 0)
             {
-                // Each filter is a separate Any, so one report may match the month and another the
-                // year within the same category, while GetReportes requires both on one report.
-                resultado = resultado.Where(c => db.Reporte.Any(report => report.id_categoria == c.id_categoria &&
-                                                                          report.fecha_reporte.HasValue &&
-                                                                          report.fecha_reporte.Value.Month == mesBusqueda));
+                // The filters narrow the same reports, so one report must match them all, as in
+                // GetReportes.
+                reportes = reportes.Where(report => report.fecha_reporte.HasValue &&
+                                                    report.fecha_reporte.Value.Month == mesBusqueda);
             }
 
             if (anioBusqueda != 0)
             {
-                resultado = resultado.Where(c => db.Reporte.Any(report => report.id_categoria == c.id_categoria &&
-                                                                          report.fecha_reporte.HasValue &&
-                                                                          report.fecha_reporte.Value.Year == anioBusqueda));
+                reportes = reportes.Where(report => report.fecha_reporte.HasValue &&
+                                                    report.fecha_reporte.Value.Year == anioBusqueda);
+            }
+
+            if (!string.IsNullOrEmpty(textoBusqueda) || mesBusqueda != 0 || anioBusqueda != 0)
+            {
+                resultado = resultado.Where(c => reportes.Any(report => report.id_categoria == c.id_categoria));
             }
 
             // Materialized here, so each category lists once and further filtering runs in memory,

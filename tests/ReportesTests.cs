@@ -9,6 +9,7 @@ public class ReportesTests
     [InlineData("textoBusqueda=PBI", "Informe PBI", "Salud")]
     [InlineData("mesBusqueda=7", "Bolet", "Econom")]
     [InlineData("anioBusqueda=2024", "Informe PBI", "Salud")]
+    [InlineData("mesBusqueda=3&anioBusqueda=2022", "Alerta sanitaria", "Econom")]
     public async Task EachFilterShowsOnlyTheMatchingReportsAndTheirCategories(string query, string shown, string hidden)
     {
         var html = await Site.Get("/Reportes.aspx?" + query);

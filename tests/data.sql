@@ -34,5 +34,6 @@ GO
 INSERT INTO [dbo].[CategoriaReporte] ([titulo_categoria]) VALUES (N'Economía'), (N'Salud')
 GO
 INSERT INTO [dbo].[Reporte] ([titulo_reporte], [descripcion_reporte], [fecha_reporte], [numero_descargas], [url_reporte], [id_color], [id_categoria])
-VALUES (N'Informe PBI', N'Crecimiento', '2024-03-15', 5, N'rep-pbi', 1, 1), (N'Boletín de salud', N'Vacunación', '2023-07-20', 0, N'rep-sal', NULL, 2)
+VALUES (N'Informe PBI', N'Crecimiento', '2024-03-15', 5, N'rep-pbi', 1, 1), (N'Boletín de salud', N'Vacunación', '2023-07-20', 0, N'rep-sal', NULL, 2),
+    (N'Alerta sanitaria', N'Brotes', '2022-03-01', 0, N'rep-ale', NULL, 2), (N'Informe fiscal', N'Deuda', '2022-10-01', 0, N'rep-fis', NULL, 1)
 GO

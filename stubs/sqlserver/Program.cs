@@ -166,7 +166,7 @@ static class Program
             var result = results[i];
             if (result.Types != null) o.Rows(result);
             bool last = i == results.Count - 1 && done == 0xFD;
-            o.Done(done, (ushort)(0x10 | (last ? 0 : 1)), result.Count);
+            o.Done(done, (ushort)(0x10 | (last ? 0 : 1)), result.Count, result.Types != null);
         }
         if (results.Count == 0 && done == 0xFD) o.Done(0xFD, 0, 0);
     }

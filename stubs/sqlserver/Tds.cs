@@ -14,9 +14,10 @@ class Tds
 
     public void EnvChange(byte type, byte[] newValue, byte[] oldValue) => Token(0xE3, new[] { type }.Concat(newValue).Concat(oldValue).ToArray());
 
-    public void Done(byte token, ushort status, long count)
+    /// <summary>DONE, DONEPROC or DONEINPROC; SqlClient counts rows affected only when the command is not a SELECT (0xC1).</summary>
+    public void Done(byte token, ushort status, long count, bool select = true)
     {
-        buffer.WriteByte(token); Short(status); Short(0xC1); Bytes(BitConverter.GetBytes(count));
+        buffer.WriteByte(token); Short(status); Short(select ? 0xC1 : 0xC5); Bytes(BitConverter.GetBytes(count));
     }
 
     static readonly DateTime Epoch = new DateTime(1900, 1, 1);
