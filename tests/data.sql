@@ -9,11 +9,12 @@ GO
 INSERT INTO [dbo].[IconoCategoriServicio] ([nombre_icono], [url_icono], [id_categoria], [class_icono]) VALUES (N'grafico', N'icon-a.png', 1, N'fa-chart')
 GO
 INSERT INTO [dbo].[Servicio] ([nombre_servicio], [descripcion_servicio], [precio_minimo], [precio_maximo], [id_categoria], [estadocalcu_servicio], [urlficha_servicio])
-VALUES (N'Tableros BI', N'Paneles', 10, 20, 1, N'N', N'ficha-bi'), (N'Encuesta de hogares', N'Campo', 100, 300, 3, N'A', N'ficha-enc')
+VALUES (N'Tableros BI', N'Paneles', 10, 20, 1, N'N', N'ficha-bi'), (N'Encuesta de hogares', N'Campo', 100, 300, 3, N'A', N'ficha-enc'),
+    (N'Taller', N'Aula', 200, 400, 3, N'A', N'ficha-tal')
 GO
-INSERT INTO [dbo].[VariableDeCosto] ([nombre_variable], [peso_variable], [id_servicio]) VALUES (N'Alcance', 50, 2), (N'Plazo', 50, 2)
+INSERT INTO [dbo].[VariableDeCosto] ([nombre_variable], [peso_variable], [id_servicio]) VALUES (N'Alcance', 50, 2), (N'Plazo', 50, 2), (N'Modalidad', 100, 3)
 GO
-INSERT INTO [dbo].[ValorDeVariable] ([nombre_valor], [id_variable]) VALUES (N'Local', 1), (N'Regional', 1), (N'Nacional', 1), (N'Corto', 2), (N'Largo', 2)
+INSERT INTO [dbo].[ValorDeVariable] ([nombre_valor], [id_variable]) VALUES (N'Local', 1), (N'Regional', 1), (N'Nacional', 1), (N'Corto', 2), (N'Largo', 2), (N'Virtual', 3)
 GO
 INSERT INTO [dbo].[Colaborador] ([nombre_colaborador], [cargo_colaborador], [descripcion_colaborador], [url_foto], [url_cv], [likedin_colaborador], [email_colaborador])
 VALUES (N'Ana Pérez', N'Analista', N'Datos abiertos', N'foto-ana', N'https://docs.google.com/document/d/CVANA/edit', N'https://linkedin.example/ana', N'ana@sitio.example')
