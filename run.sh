@@ -43,12 +43,14 @@ stop() {
 }
 
 certificate() {
-    # The SMTP stand-in's certificate for localhost, trusted by the machine (and Mono, through ca-certificates-mono).
-    [ -f /usr/local/share/ca-certificates/nortevo-localhost.crt ] && [ -f "$run/smtp.key" ] && return
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
-        -keyout "$run/smtp.key" -out "$run/smtp.crt" 2>/dev/null
-    cp "$run/smtp.crt" /usr/local/share/ca-certificates/nortevo-localhost.crt
-    update-ca-certificates >/dev/null
+    # The SMTP stand-in's certificate for localhost, made once for the machine and trusted by it (and by
+    # Mono, through ca-certificates-mono); made anew, Mono could still hold the one it replaced.
+    local key=/etc/ssl/private/nortevo-localhost.key crt=/usr/local/share/ca-certificates/nortevo-localhost.crt
+    if [ ! -f "$key" ] || [ ! -f "$crt" ]; then
+        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
+            -keyout "$key" -out "$crt" 2>/dev/null
+        update-ca-certificates >/dev/null
+    fi
 }
 
 start() {
@@ -61,7 +63,7 @@ start() {
     runuser -u postgres -- createdb -O nortevo nortevo
     certificate
     background sqlserver dotnet "$run/sqlserver/SqlServerStub.dll" db/schema.sql "$@"
-    SMTP_USER=contacto@sitio.example SMTP_PASSWORD=YOUR_SMTP_PASSWORD MAIL_DIR="$run/mail" TLS_KEY="$run/smtp.key" TLS_CERT="$run/smtp.crt" \
+    SMTP_USER=contacto@sitio.example SMTP_PASSWORD=YOUR_SMTP_PASSWORD MAIL_DIR="$run/mail" TLS_KEY=/etc/ssl/private/nortevo-localhost.key TLS_CERT=/usr/local/share/ca-certificates/nortevo-localhost.crt \
         background smtp node stubs/smtp.js
     background cepalstat node stubs/cepalstat.js
     wait_port 1433; wait_port 587; wait_port 8090
