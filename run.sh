@@ -59,7 +59,7 @@ start() {
     stop
     service postgresql start
     runuser -u postgres -- psql -q -c "DO \$\$ BEGIN CREATE ROLE nortevo LOGIN PASSWORD 'nortevo'; EXCEPTION WHEN duplicate_object THEN NULL; END \$\$"
-    runuser -u postgres -- dropdb --if-exists nortevo
+    runuser -u postgres -- dropdb --if-exists --force nortevo
     runuser -u postgres -- createdb -O nortevo nortevo
     certificate
     background sqlserver dotnet "$run/sqlserver/SqlServerStub.dll" db/schema.sql "$@"
