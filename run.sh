@@ -44,13 +44,14 @@ stop() {
 
 certificate() {
     # The SMTP stand-in's certificate for localhost, made once for the machine and trusted by it (and by
-    # Mono, through ca-certificates-mono); made anew, Mono could still hold the one it replaced.
+    # Mono, through ca-certificates-mono). Synced each time: Mono's cert-sync drops a replaced certificate
+    # of the same name together with the old one, and the next sync brings it back.
     local key=/etc/ssl/private/nortevo-localhost.key crt=/usr/local/share/ca-certificates/nortevo-localhost.crt
     if [ ! -f "$key" ] || [ ! -f "$crt" ]; then
         openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
             -keyout "$key" -out "$crt" 2>/dev/null
-        update-ca-certificates >/dev/null
     fi
+    update-ca-certificates >/dev/null
 }
 
 start() {

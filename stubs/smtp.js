@@ -7,7 +7,7 @@ const { SMTPServer } = require('smtp-server');
 const server = new SMTPServer({
     key: fs.readFileSync(process.env.TLS_KEY),
     cert: fs.readFileSync(process.env.TLS_CERT),
-    // Debian's Mono is built without BoringSSL: its own TLS stack speaks only TLS 1.0/1.1.
+    // Mono's SmtpClient offers only TLS 1.0, which Node refuses by default.
     minVersion: 'TLSv1',
     ciphers: 'DEFAULT@SECLEVEL=0',
     onAuth(auth, session, callback) {
