@@ -48,6 +48,7 @@ certificate() {
     # of the same name together with the old one, and the next sync brings it back.
     local key=/etc/ssl/private/nortevo-localhost.key crt=/usr/local/share/ca-certificates/nortevo-localhost.crt
     if [ ! -f "$key" ] || [ ! -f "$crt" ]; then
+        mkdir -p /etc/ssl/private
         openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
             -keyout "$key" -out "$crt" 2>/dev/null
     fi
