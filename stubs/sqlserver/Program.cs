@@ -48,12 +48,10 @@ static class Program
             {
                 byte flags = reader.ReadByte();
                 sid = reader.ReadUInt16();
-                uint length = reader.ReadUInt32();
-                reader.ReadBytes(8);
+                reader.ReadBytes(12);
                 if (flags == 0x01) smpSeq[sid] = 0;
                 if (flags != 0x08) continue;
                 first = net.ReadByte();
-                if (length <= 16) continue;
             }
             byte type = (byte)first, status = reader.ReadByte();
             int size = (reader.ReadByte() << 8) | reader.ReadByte();
@@ -67,16 +65,17 @@ static class Program
             }
             pending.Remove(sid);
             byte[] reply = Handle(type, message.ToArray(), pg);
-            for (int offset = 0, id = 1; offset < reply.Length || offset == 0; offset += PacketSize - 8, id++)
+            for (int offset = 0, id = 1; ; offset += PacketSize - 8, id++)
             {
                 int n = Math.Min(PacketSize - 8, reply.Length - offset);
+                bool last = offset + n >= reply.Length;
                 var packet = new byte[n + 8];
                 packet[0] = 0x04;
-                packet[1] = (byte)(offset + n >= reply.Length ? 1 : 0);
+                packet[1] = (byte)(last ? 1 : 0);
                 packet[2] = (byte)((n + 8) >> 8); packet[3] = (byte)(n + 8); packet[6] = (byte)id;
                 Array.Copy(reply, offset, packet, 8, n);
                 if (sid >= 0) SendSmp(net, sid, 0x08, smpSeq, packet); else net.Write(packet);
-                if (offset + n >= reply.Length) break;
+                if (last) break;
             }
         }
     }
@@ -119,7 +118,7 @@ static class Program
             else if (type == 0x0E) Transaction(o, r.ReadUInt16(), pg);
             else if (type == 0x03) Rpc(o, r, pg);
         }
-        catch (Exception e) when (e is NpgsqlException or NotSupportedException or InvalidOperationException)
+        catch (Exception e)
         {
             var err = new Tds();
             err.Int(50000); err.Bytes(new byte[] { 1, 16 });
