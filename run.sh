@@ -7,7 +7,6 @@ set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
 run=$root/.run
-export MONO_IOMAP=all
 
 install() {
     local packages="mono-complete mono-fastcgi-server4 ca-certificates-mono nginx postgresql openssl"
