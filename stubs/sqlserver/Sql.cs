@@ -46,7 +46,7 @@ static class Sql
             for (int i = 0; i < procedure.Parameters.Length; i++)
                 bound[procedure.Parameters[i]] = i >= arguments.Length ? DBNull.Value
                     : arguments[i].StartsWith("@") ? parameters[arguments[i].Substring(1)]
-                    : int.TryParse(arguments[i], out int number) ? number : arguments[i].Trim('N', '\'');
+                    : int.TryParse(arguments[i], out int number) ? number : Regex.Replace(arguments[i], "^N?'|'$", "").Replace("''", "'");
             (sql, parameters) = (procedure.Body, bound);
         }
         else sql = Translate(tsql);
