@@ -18,7 +18,8 @@ namespace Nortevo
             if (!IsPostBack)
             {
                 string rutaGoogleDocs = Request.QueryString["ruta"];
-                if (!string.IsNullOrEmpty(rutaGoogleDocs))
+                // Only a Google Docs address is followed, so the link can't send the visitor elsewhere.
+                if (Uri.TryCreate(rutaGoogleDocs, UriKind.Absolute, out Uri urlCv) && urlCv.Host == "docs.google.com")
                 {
                     Response.Clear();
                     Response.ContentType = "application/pdf";

@@ -129,21 +129,23 @@ namespace Nortevo
         }
 
         /// <summary>
-        /// Static methods cannot reach the page's instance context, so this one is shared by all
-        /// requests for the life of the application.
+        /// Static methods cannot reach the page's instance context, so each call opens its own; the
+        /// lock keeps two downloads at once from reading the same count.
         /// </summary>
-        static private NortevoEntities dbAux = new NortevoEntities();
+        static private readonly object bloqueoDescargas = new object();
         [WebMethod]
         public static void ActualizarReporte(int idReporte)
         {
-            var reporte = dbAux.Reporte.FirstOrDefault(r => r.id_reporte == idReporte);
-
-            if (reporte != null)
+            lock (bloqueoDescargas)
+            using (var dbAux = new NortevoEntities())
             {
-                // Read then write with no concurrency check, so two downloads at once can count as
-                // one.
-                reporte.numero_descargas = reporte.numero_descargas + 1;
-                dbAux.SaveChanges();
+                var reporte = dbAux.Reporte.FirstOrDefault(r => r.id_reporte == idReporte);
+
+                if (reporte != null)
+                {
+                    reporte.numero_descargas = reporte.numero_descargas + 1;
+                    dbAux.SaveChanges();
+                }
             }
         }
 

@@ -109,6 +109,11 @@ namespace Nortevo
             ddlServicio.DataBind();
 
             ddlServicio.Items.Insert(0, new ListItem("Seleccione una opción", "0"));
+            // Changing category leaves no service selected, so the previous service's picks and
+            // variables go too.
+            servicio = 0;
+            ValoresPanelVariable = new List<int[]>();
+            CargarVariables();
             UpdatePanel1.Update();
         }
 

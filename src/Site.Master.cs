@@ -18,6 +18,10 @@ namespace Nortevo
         protected void Page_Load(object sender, EventArgs e)
         {
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            db.Dispose();
+        }
 
         public IQueryable<Banner> BannerObservatorio()
         {

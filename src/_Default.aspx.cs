@@ -26,6 +26,10 @@ namespace Nortevo
          
 
         }
+        protected void Page_Unload(object sender, EventArgs e)
+        {
+            db.Dispose();
+        }
         public IQueryable<Banner> BannerObservatorio()
         {
             var banners = db.Banner.Where(s => s.tipo_banner != "D");
@@ -114,17 +118,19 @@ namespace Nortevo
                 mensaje.IsBodyHtml = true;
 
                 // Configuro el SMTP
-                SmtpClient alias2 = new SmtpClient(System.Web.Configuration.WebConfigurationManager.AppSettings["SmtpHost"] ?? "smtp.gmail.com");
-                // Port 587 with EnableSsl upgrades the connection through STARTTLS.
-                alias2.Port = 587;
-                // UseDefaultCredentials is set to false before Credentials are assigned, so the
-                // explicit account is the one used.
-                alias2.UseDefaultCredentials = false;
-                alias2.Credentials = new NetworkCredential(email, password);
-                alias2.EnableSsl = true;
+                using (SmtpClient alias2 = new SmtpClient(System.Web.Configuration.WebConfigurationManager.AppSettings["SmtpHost"] ?? "smtp.gmail.com"))
+                {
+                    // Port 587 with EnableSsl upgrades the connection through STARTTLS.
+                    alias2.Port = 587;
+                    // UseDefaultCredentials is set to false before Credentials are assigned, so the
+                    // explicit account is the one used.
+                    alias2.UseDefaultCredentials = false;
+                    alias2.Credentials = new NetworkCredential(email, password);
+                    alias2.EnableSsl = true;
 
-                // Se envia el mensaje
-                alias2.Send(mensaje);
+                    // Se envia el mensaje
+                    alias2.Send(mensaje);
+                }
                 // Se envio correctamente
                 estado = "Exito";
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "script", "MostrarAlertaExito();", true);
@@ -137,9 +143,9 @@ namespace Nortevo
             }
             catch (Exception ex)
             {
-                // estado is not read after this point; the outcome reaches the visitor only
-                // through the client-side alert.
+                // The cause goes to the trace listeners; the visitor sees only the client-side alert.
                 estado = "Error: " + ex;
+                System.Diagnostics.Trace.TraceError(estado);
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "script", "MostrarAlertaError();", true);
             }
         }

@@ -15,10 +15,12 @@ public class AboutTests
     }
 
     [Fact]
-    public async Task TheCvLinkRedirectsToThePdfExport()
+    public async Task TheCvLinkRedirectsOnlyToTheGoogleDocsPdfExport()
     {
         var response = await Site.Http.GetAsync("/About.aspx?ruta=https://docs.google.com/document/d/X/edit");
         Assert.Equal(HttpStatusCode.Found, response.StatusCode);
         Assert.Equal("https://docs.google.com/document/d/X/export?format=pdf", response.Headers.Location!.OriginalString);
+        response = await Site.Http.GetAsync("/About.aspx?ruta=https://cv.example/ana/edit");
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
     }
 }

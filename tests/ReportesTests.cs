@@ -27,12 +27,15 @@ public class ReportesTests
     }
 
     [Fact]
-    public async Task TheDownloadPageMethodRaisesTheCountByOne()
+    public async Task TheDownloadPageMethodCountsEachDownloadEvenAtTheSameTime()
     {
         static async Task<int> Count() => int.Parse(Regex.Match(await Site.Get("/Reportes.aspx"), "Bolet.*?class=\"descargas\">(\\d+)<", RegexOptions.Singleline).Groups[1].Value);
         int before = await Count();
-        var response = await Site.Http.PostAsync("/Reportes.aspx/ActualizarReporte", new StringContent("{\"idReporte\": 2}", Encoding.UTF8, "application/json"));
-        response.EnsureSuccessStatusCode();
-        Assert.Equal(before + 1, await Count());
+        // A client per visitor, so the downloads reach the site together.
+        var responses = await Task.WhenAll(Enumerable.Range(0, 20).Select(_ =>
+            new HttpClient { BaseAddress = Site.Http.BaseAddress }.PostAsync("/Reportes.aspx/ActualizarReporte", new StringContent("{\"idReporte\": 2}", Encoding.UTF8, "application/json"))));
+        foreach (var response in responses)
+            response.EnsureSuccessStatusCode();
+        Assert.Equal(before + 20, await Count());
     }
 }
