@@ -1,7 +1,7 @@
 <%@ Page Title="Servicios" Language="C#" MasterPageFile="~/Site.Master" AutoEventWireup="true" CodeBehind="Servicios.aspx.cs" Inherits="Nortevo.Servicios" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <% foreach (var b in BannerObservatorio()) { %><img class="banner" src="<%: CargaDesdeDrive(b.url_banner) %>" alt="<%: b.titulo_banner %>" /><% } %>
-    <% foreach (var categoria in GetCaregoria()) { %>
+    <% foreach (var categoria in GetCategoria()) { %>
     <section class="categoria"><h2><%: categoria.nombre_categoria %></h2>
         <ul><% foreach (var servicio in GetServicio(categoria.id_categoria)) { %><li class="servicio"><%: servicio.nombre_servicio %>: <%: servicio.descripcion_servicio %></li><% } %></ul>
     </section>

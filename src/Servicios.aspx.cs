@@ -34,10 +34,10 @@ namespace Nortevo
             set { ViewState["ValoresPanelVariable"] = value; }
         }
         /// <summary>
-        /// Holds the number of cost variables of the selected service, not its id; the calculation
-        /// compares this count with the picks made.
+        /// The number of cost variables of the selected service; the calculation compares this
+        /// count with the picks made.
         /// </summary>
-        private int servicio
+        private int cantidadVariables
         {
             get
             {
@@ -58,7 +58,7 @@ namespace Nortevo
             {
                 CargarCategorias();
                 ValoresPanelVariable = new List<int[]>();
-                servicio = 0;
+                cantidadVariables = 0;
             }
             // Dynamic dropdowns must be rebuilt on every request, before events fire, so their
             // selections and change handlers are restored.
@@ -73,7 +73,7 @@ namespace Nortevo
             return banner;
         }
 
-        public IQueryable<CategoriaServicio> GetCaregoria()
+        public IQueryable<CategoriaServicio> GetCategoria()
         {
             var query = db.CategoriaServicio;
             return query;
@@ -111,7 +111,7 @@ namespace Nortevo
             ddlServicio.Items.Insert(0, new ListItem("Seleccione una opción", "0"));
             // Changing category leaves no service selected, so the previous service's picks and
             // variables go too.
-            servicio = 0;
+            cantidadVariables = 0;
             ValoresPanelVariable = new List<int[]>();
             CargarVariables();
             UpdatePanel1.Update();
@@ -123,7 +123,7 @@ namespace Nortevo
             int id = Convert.ToInt32(ddlServicio.SelectedValue);
             // Stores the count of variables, e.g. 4 variables means four picks are needed before
             // calculating.
-            servicio = db.VariableDeCosto.Where(s => s.id_servicio == id).Count();
+            cantidadVariables = db.VariableDeCosto.Where(s => s.id_servicio == id).Count();
             // Changing service discards picks made for the previous one.
             ValoresPanelVariable = new List<int[]>();
             CargarVariables();
@@ -238,9 +238,9 @@ namespace Nortevo
         protected void btnCalcular_Click(object sender, EventArgs e)
         {
 
-            decimal valorMaximo = 0;
+            decimal precioReferencial = 0;
             // Requires one pick per variable of the service and at least one variable.
-            if (ValoresPanelVariable.Count == servicio && ValoresPanelVariable.Count != 0)
+            if (ValoresPanelVariable.Count == cantidadVariables && ValoresPanelVariable.Count != 0)
             {
                 foreach (var valor in ValoresPanelVariable)
                 {
@@ -253,17 +253,17 @@ namespace Nortevo
                     decimal nuevovalor = db.Database.SqlQuery<decimal>("EXEC CalcularValor @id_valor, @id_variable", valorParam, variableParam).FirstOrDefault();
 
                     // The reference price is the sum over all picks, e.g. 120 + 80 gives 200.
-                    valorMaximo += nuevovalor;
+                    precioReferencial += nuevovalor;
 
                 }
                 // The service is found through the first picked variable, since all picks belong
                 // to the same service.
-                int valorVariable = ValoresPanelVariable[0][1];
-                int? idservicio = db.VariableDeCosto.Where(s => s.id_variable == valorVariable).Select(s => s.id_servicio).FirstOrDefault();
+                int idVariable = ValoresPanelVariable[0][1];
+                int? idservicio = db.VariableDeCosto.Where(s => s.id_variable == idVariable).Select(s => s.id_servicio).FirstOrDefault();
                 string urlficha = db.Servicio.Where(s => s.id_servicio == idservicio).Select(s => s.urlficha_servicio).FirstOrDefault();
 
                 // {0:C2} formats with the current culture's currency symbol and two decimals.
-                lblResultado.Text = string.Format("El precio referencial es de {0:C2} ; Conoce el servicio con más detalle <a href='{1}'>aquí</a>", valorMaximo, CargaDesdeDrive(urlficha));
+                lblResultado.Text = string.Format("El precio referencial es de {0:C2} ; Conoce el servicio con más detalle <a href='{1}'>aquí</a>", precioReferencial, CargaDesdeDrive(urlficha));
                 lblResultado.ForeColor = System.Drawing.Color.Black;
                 lblResultado.Visible = true;
                 lblResultado.Font.Size = FontUnit.Point(14);
