@@ -90,7 +90,7 @@ namespace Nortevo
             // Only categories having at least one service with estadocalcu_servicio "A" are
             // offered.
             var query = db.CategoriaServicio.Where(cs => cs.Servicio.Any(s => s.estadocalcu_servicio.Equals("A"))).Distinct().ToList();
-            ddlCategoriaServicio.DataSource = query.ToList();
+            ddlCategoriaServicio.DataSource = query;
             ddlCategoriaServicio.DataTextField = "nombre_categoria";
             ddlCategoriaServicio.DataValueField = "id_categoria";
             ddlCategoriaServicio.DataBind();
@@ -119,7 +119,6 @@ namespace Nortevo
 
         protected void ddlServicio_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DropDownList ddlServicio = (DropDownList)sender;
             int id = Convert.ToInt32(ddlServicio.SelectedValue);
             // Stores the count of variables, e.g. 4 variables means four picks are needed before
             // calculating.
@@ -165,7 +164,6 @@ namespace Nortevo
                 ddlVariable.AutoPostBack = true; // Habilitar AutoPostBack
                 ddlVariable.SelectedIndexChanged += new EventHandler(ddlVariable_SelectedIndexChanged);
                 ddlVariable.Attributes["data-variable-id"] = variable.id_variable.ToString(); // Almacenar el ID de la variable
-                ddlVariable.AutoPostBack = true;
                 var values = db.ValorDeVariable.Where(s => s.id_variable == variable.id_variable);
                 ddlVariable.DataSource = values.ToList();
                 ddlVariable.DataTextField = "nombre_valor";
@@ -247,7 +245,6 @@ namespace Nortevo
 
                     var valorParam = new System.Data.SqlClient.SqlParameter("@id_valor", valor[0]);
                     var variableParam = new System.Data.SqlClient.SqlParameter("@id_variable", valor[1]);
-                    DropDownList ddlVariable = this.FindControl(string.Format("ddlVariable_{0}", valor[1])) as DropDownList;
                     // Each pick's amount comes from the CalcularValor procedure; FirstOrDefault
                     // yields 0 when it returns no row.
                     decimal nuevovalor = db.Database.SqlQuery<decimal>("EXEC CalcularValor @id_valor, @id_variable", valorParam, variableParam).FirstOrDefault();
