@@ -118,18 +118,18 @@ namespace Nortevo
                 mensaje.IsBodyHtml = true;
 
                 // Configuro el SMTP
-                using (SmtpClient alias2 = new SmtpClient(System.Web.Configuration.WebConfigurationManager.AppSettings["SmtpHost"] ?? "smtp.gmail.com"))
+                using (SmtpClient clienteSmtp = new SmtpClient(System.Web.Configuration.WebConfigurationManager.AppSettings["SmtpHost"] ?? "smtp.gmail.com"))
                 {
                     // Port 587 with EnableSsl upgrades the connection through STARTTLS.
-                    alias2.Port = 587;
+                    clienteSmtp.Port = 587;
                     // UseDefaultCredentials is set to false before Credentials are assigned, so the
                     // explicit account is the one used.
-                    alias2.UseDefaultCredentials = false;
-                    alias2.Credentials = new NetworkCredential(email, password);
-                    alias2.EnableSsl = true;
+                    clienteSmtp.UseDefaultCredentials = false;
+                    clienteSmtp.Credentials = new NetworkCredential(email, password);
+                    clienteSmtp.EnableSsl = true;
 
                     // Se envia el mensaje
-                    alias2.Send(mensaje);
+                    clienteSmtp.Send(mensaje);
                 }
                 // Se envio correctamente
                 estado = "Exito";
