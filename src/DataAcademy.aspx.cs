@@ -56,15 +56,15 @@ namespace Nortevo
 
                 // The same match rule as GetCategorias, so every listed category shows only the
                 // courses that made it qualify.
-                var valorBuscador = db.Curso
+                var cursosEncontrados = db.Curso
                .Where(s => s.id_categoria == idcategoria &&
                (s.titulo_curso.Contains(textoBusqueda) || s.descripcion_curso.Contains(textoBusqueda))
                );
-                return valorBuscador;
+                return cursosEncontrados;
             }
 
-            var Servicios = db.Curso.Where(s => s.id_categoria == idcategoria);
-            return Servicios;
+            var cursos = db.Curso.Where(s => s.id_categoria == idcategoria);
+            return cursos;
         }
 
         public IQueryable<HerramientaCurso> GetHerramientasCurso(int idCurso)
