@@ -62,9 +62,7 @@ namespace Nortevo
             {
                 consulta = consulta.Where(s => s.fecha_publicacion != null && s.fecha_publicacion.Value.Year == anioBusqueda);
             }
-            var subquery = consulta.ToList();
-            var newConsulta = subquery.AsQueryable();
-            return newConsulta;
+            return consulta.ToList().AsQueryable();
         }
         public List<int> GetAnios()
         {
